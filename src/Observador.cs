@@ -5,7 +5,7 @@ public class Observador : MonoBehaviour
     public Item money;
     public Item articulo;
     public Pasoniveles nivel;
-    void start()
+    void Start()
     {
         
         nivel.boxCollider.enabled = false;
